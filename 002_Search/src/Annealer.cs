@@ -2,8 +2,6 @@ using System;
 using System.Threading;
 
 namespace Search {
-    public enum ANNEAL_TYPE { MIN, MAX};
-
     //-----------------------------------
     public class AnnealException : System.ApplicationException {
         public AnnealException(string msg) : base(msg) { }

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace Search {
-    //--------------------------------
-    // for traveling salesman problem
-    public interface IDoesDist {
-        double dist(IDoesDist otherLoc, char k);
-    }
-
     // node for running annealing alg to solve traveling salesman problem
     // note: score tells how long the route is
     public class TSPnode : ICloneable, IAnnealNode<TSPnode, TSP> {

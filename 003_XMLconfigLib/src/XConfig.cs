@@ -23,6 +23,14 @@ namespace XMLconfigLib {
     Dictionary<string, string> keywordConfig = new Dictionary<string, string>(10);
     public Dictionary<string, string> initValues = new Dictionary<string, string>(10);
 
+    /// <summary>
+    /// A null name means the default settings file beside the program, so settings survive a
+    /// restart.
+    /// </summary>
+    public XConfig(string fileName)
+      : this(fileName ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml"), null) {
+    }
+
     public XConfig(string fileName, Dictionary<string, object> initValues) {
       this.fileName = fileName;
       if (initValues == null) {

@@ -55,6 +55,14 @@ namespace SystemInfo {
             return name.ToString();
         }
 
+        /// <summary>
+        /// The file version of the DLL at path, or a short text naming it when it is absent.
+        /// </summary>
+        public static string dllVersion(string path, string description) {
+            if (!File.Exists(path)) return description + " not found";
+            return FileVersionInfo.GetVersionInfo(path).FileVersion ?? "unknown";
+        }
+
         public static void setCulture(string cultName = "en-US") {
             var culture = CultureInfo.CreateSpecificCulture(cultName);
             // The defaults cover threads created later; the two lines below cover the calling

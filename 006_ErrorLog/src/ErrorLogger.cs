@@ -14,8 +14,9 @@ namespace ErrorLog
         static ErrorLogger()
         {
         }
-        public static void log(string msg, bool hdr, bool trace)
+        public static void log(string msg, bool hdr = true, bool trace = false, bool makeSound = false)
         {
+            if (makeSound) System.Media.SystemSounds.Hand.Play();
             string curDir = Path.GetDirectoryName(Application.ExecutablePath);
             char slash = Path.DirectorySeparatorChar;
 
