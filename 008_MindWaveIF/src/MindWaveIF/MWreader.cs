@@ -10,13 +10,13 @@ using SystemInfo;
 
 using Device;
 
-namespace Connector
+namespace MindWaveIF
 {
     /// <summary>
     /// Scans candidate serial ports for a headset, keeps the first that answers, then polls it
     /// until stopped or until reads keep failing.
     /// </summary>
-    public class Connector
+    public class MWreader : IDisposable
     {
         /// <summary>
         /// Maps each polled ThinkGear value type to the key used in the per-sample dictionaries;
@@ -48,6 +48,21 @@ namespace Connector
         public EventHandler DataReceived;
 
         public EventHandler InfoMsg;                // straight message
+
+        /// <summary>
+        /// Id of the task that runs ConnectScan, set by its caller.
+        /// </summary>
+        public int connectScanTaskId;
+
+        // counted in readPackets as the values are read; raw values are not polled
+        public int poorSignalCntr;
+        public int meditCntr;
+        public int attenCntr;
+        public int powerDataCntr;
+        public int packetCntr;
+        public int rawCntr;
+
+        static List<MWreader> readers = new List<MWreader>(2);
 
         /// <summary>
         /// Stays -1 until a connection ID is obtained; stopConnector only disconnects and frees
@@ -83,9 +98,11 @@ namespace Connector
 
         bool readLoopRunning;                       // real time loop reading packets
 
-        public Connector()
+        public MWreader()
         {
             new NativeThinkgear();     // thinkgear native library
+
+            lock (readers) readers.Add(this);
 
             signal = new List<Dictionary<string, double>>(10);
 
@@ -375,6 +392,13 @@ namespace Connector
                 // A pass with no updated values means the buffered packets are used up.
                 if (aDict.Count <= 0) break;         // no more
 
+                packetCntr++;
+                if (aDict.ContainsKey(StringConstants.Attention)) attenCntr++;
+                if (aDict.ContainsKey(StringConstants.Meditation)) meditCntr++;
+                if (aDict.ContainsKey(StringConstants.EegPowerDelta)) powerDataCntr++;
+                double poorSignal;
+                if (aDict.TryGetValue(StringConstants.PoorSignal, out poorSignal) && poorSignal > 0) poorSignalCntr++;
+
                 signals.Add(aDict);
             }
 
@@ -384,6 +408,25 @@ namespace Connector
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Disconnects; the reader is then no longer stopped by the static dispose.
+        /// </summary>
+        public void Dispose()
+        {
+            Disconnect();
+            lock (readers) readers.Remove(this);
+        }
+
+        /// <summary>
+        /// Stops every reader still alive, as the program ends.
+        /// </summary>
+        public static void dispose()
+        {
+            MWreader[] alive;
+            lock (readers) alive = readers.ToArray();
+            foreach (MWreader reader in alive) reader.Dispose();
         }
 
         public bool setBlinkDetectionEnabled(bool v)

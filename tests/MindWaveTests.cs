@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MindWaveIF;
+using Xunit;
+
+public class MindWaveTests {
+    // Job 13, test headset: as startTestButton_Click runs it, through the stand-in driver.
+    [Fact]
+    public async Task testHeadsetConnectsOnPreferredPortAndCountsPackets() {
+        MWreader reader = new MWreader();
+        string port = null;
+        var rows = new List<Dictionary<string, double>>();
+        reader.DeviceConnected += (s, e) => {
+            DeviceEventArgs de = (DeviceEventArgs)e;
+            port = de.Device.PortName;
+            de.Device.DataReceived += (s2, e2) => {
+                TGParser parser = new TGParser();
+                parser.Read(((DataEventArgs)e2).DataRowArray);
+                rows.AddRange(parser.ParsedData);
+                if (rows.Count == 8) reader.Disconnect();
+            };
+        };
+        Task<bool> scan = Task.Run(() => reader.ConnectScan("COM7"));
+        Assert.True(await Task.WhenAny(scan, Task.Delay(20000)) == scan, "the read loop did not end");
+        Assert.True(await scan);
+        Assert.Equal("COM7", port);
+        Assert.Equal(8, rows.Count);
+        foreach (string name in reader.signalNames.Values) Assert.All(rows, r => Assert.True(r.ContainsKey(name)));
+        Assert.Equal(8, reader.packetCntr);
+        Assert.Equal(8, reader.attenCntr);
+        Assert.Equal(8, reader.meditCntr);
+        Assert.Equal(8, reader.powerDataCntr);
+        Assert.Equal(0, reader.poorSignalCntr + reader.rawCntr);
+        reader.Dispose();
+    }
+}
