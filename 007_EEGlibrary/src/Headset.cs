@@ -12,8 +12,10 @@ namespace EEGlibrary
         DISCONNECTED, HEADSET_FAILED, INFO, VALIDATING,
         OUTOFRANGE, BLINK_DETECTED, REVERT_NEGSCORE_CLASS, SELECT_POSSCORE_CLASS,
         FED_TOO_MANY_SAMPLES, REPLAY_COMPLETED,
-        HEADBAND_INIT_1, HEADBAND_INIT_2, HEADBAND_INIT_3
-
+        HEADBAND_INIT_1, HEADBAND_INIT_2, HEADBAND_INIT_3,
+        NewStatus,
+        NewSample = DATA_RECEIVED, Connected = CONNECTION_OK, Disconnected = DISCONNECTED,
+        ConnectFailed = HEADSET_FAILED, ValidatingHeadset = VALIDATING, OffHead = OUTOFRANGE
     };
     
 
@@ -79,6 +81,7 @@ namespace EEGlibrary
                 
                 HeadSetEventArgs e = new HeadSetEventArgs(msg, eType);
                 e.normedY = yVal;
+                e.normData = (double[])s.normData.Clone();
                 // The data is copied so listeners keep their values when the sender reuses its
                 // buffer; data must not be null.
                 e.data = new double[data.Length];
@@ -115,7 +118,7 @@ namespace EEGlibrary
         /// <param name="e"></param>
         private void dataReceived(object sender, System.EventArgs e) {
             DataEventArgs de = (DataEventArgs)e;
-            byte[] data = de.DataRowArray;  // packet from MWread
+            DataRow[] data = de.DataRowArray;  // packet from MWread
             // A new parser per packet means no parse state carries over between packets.
             TGParser tgParser = new TGParser();
             tgParser.Read(de.DataRowArray);  // fill packet
