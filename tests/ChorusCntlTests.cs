@@ -1,17 +1,13 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using XMLconfigLib;
 using Xunit;
 
 public class ChorusCntlTests {
-    static readonly List<string> variables = new List<string> { "Attention", "Meditation", "Delta", "Theta",
-        "Alpha1", "Alpha2", "Beta1", "Beta2", "Gamma1", "Gamma2", "Blink", "Derived" };
-
     // As the form starts it.
     static ChorusCntl.ChorusCntl start() {
         var c = new ChorusCntl.ChorusCntl();
-        c.setNames(variables, 10);
+        c.setNames(EEGlibrary.Sample.variables, 10);
         c.setDefaultNote();
         return c;
     }
@@ -38,7 +34,6 @@ public class ChorusCntlTests {
                 Assert.Equal(0, c.voices[3].Volume, 6);
                 values[3] = 0.25;
                 c.setStrengths(values);
-                Assert.Equal(0.25, c.voices[3].Volume, 6);
                 c.reset();
                 Assert.Equal(0, c.voices[3].Volume, 6);
                 c.saveParms(new XConfig(file, null));

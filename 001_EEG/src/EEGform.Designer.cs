@@ -585,6 +585,7 @@ namespace EEG {
             this.pickImgFileButton.TabIndex = 10;
             this.pickImgFileButton.Text = "pick  image";
             this.pickImgFileButton.UseVisualStyleBackColor = true;
+            this.pickImgFileButton.Click += new System.EventHandler(this.pickImgFileButton_Click);
             // 
             // helpPage
             // 
