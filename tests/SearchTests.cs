@@ -67,7 +67,7 @@ public class GraphTests {
     [Fact]
     public void BestFirstExpandsEachGenerationInScoreOrder() {
         // generation 3 is G1,C,G3,D as found; expanded as C,G3,D,G1
-        var g = new Graph<TNode>(TNode.Tree(), ByScore, 100);
+        var g = new Graph<TNode>(TNode.Tree(), ByScore);
         Assert.Equal("root,A,B,G1,C,G3,D,G2,E,H", Names(g.bestFirst()));
     }
 
@@ -95,7 +95,7 @@ public class GraphTests {
 
     [Fact]
     public void AstarStopsOnceNoOpenNodeCanBeatTheBestGoal() {
-        var g = new Graph<TNode>(TNode.Tree(), ByScore, 100);
+        var g = new Graph<TNode>(TNode.Tree(), ByScore);
         TNode best = null;
         var seen = new List<TNode>();
         foreach (var n in g.Astar()) {
@@ -214,6 +214,14 @@ public class CombinatoricsTests {
         Assert.Equal(all, c.combinations().Select(S));
         Assert.Equal("ab", S(new Combine<char>("ab".ToList(), 2).combinations().Single()));
         Assert.Throws<ApplicationException>(() => new Combine<char>("ab".ToList(), 3));
+
+        var kept = new List<string>();
+        foreach (var comb in c.combinations().Take(20)) {
+            kept.Add(S(comb));
+            if (kept.Last() == "abd") c.cut(1); // drop the rest of "ab.."
+            if (kept.Last() == "acd") c.cut(0); // drop the rest of "a.."
+        }
+        Assert.Equal(new[] { "abc", "abd", "acd", "bcd", "bce", "bde", "cde" }, kept);
     }
 
     [Fact]

@@ -56,13 +56,12 @@ namespace Search {
         //-------------------------
         /// <summary>
         /// Use to cut bad combinations from search branches.
-        /// All items to the right of position are reset to their own index.
+        /// All items to the right of position are set to their last value, so next() moves on
+        /// past every combination that begins with the items up to position.
         /// </summary>
         /// <param name="position"></param>
         public void cut(int position) {
-            // Writing sub[i] = i breaks the rising order with the earlier entries; next() then
-            // moves on from this state.
-            for (int i = sub.Length - 1; i > position; i--) sub[i] = i;
+            for (int i = sub.Length - 1; i > position; i--) sub[i] = collect.Count - atATime + i;
         }
         //----------------------------------
         List<T> formCollection() {
@@ -107,8 +106,9 @@ namespace Search {
             }
             // if no element greater than first element exists
             if (position < 0) { // done computing subsets
-                // A tolerance of 1 covers rounding in the double-based maxReturns.
-                if ( Math.Abs(totReturns - maxReturns) > 1) throw new ApplicationException("wrong number combinations calculated");
+                // A tolerance of 1 covers rounding in the double-based maxReturns; a cut returns
+                // fewer.
+                if (totReturns - maxReturns > 1) throw new ApplicationException("wrong number combinations calculated");
                 return null;
             }
 

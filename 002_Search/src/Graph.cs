@@ -419,7 +419,7 @@ namespace Search {
             nextGen.Insert(indx, someNode);
 
             // cut nodes out of the next level
-            if (nextGen.Count <= maxNodes) return;
+            if (maxNodes <= 0 || nextGen.Count <= maxNodes) return;
 
             T lostNode = nextGen[nextGen.Count - 1];
             nextGen.RemoveAt(nextGen.Count - 1);
