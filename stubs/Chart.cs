@@ -91,8 +91,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Chart : Control, ISupportInitialize
     {
-        static readonly Color[] earthTones = { Color.Sienna, Color.DarkOliveGreen, Color.Peru, Color.SaddleBrown,
-            Color.OliveDrab, Color.Goldenrod, Color.Maroon, Color.DarkKhaki, Color.Chocolate, Color.SeaGreen };
+        static readonly Color[] earthTones = { Color.Sienna, Color.OliveDrab, Color.Goldenrod, Color.Maroon,
+            Color.SeaGreen, Color.Peru, Color.DarkKhaki, Color.SaddleBrown, Color.Chocolate, Color.DarkOliveGreen };
 
         public List<ChartArea> ChartAreas = new List<ChartArea>();
         public List<Legend> Legends = new List<Legend>();
@@ -155,9 +155,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
             g.DrawRectangle(Pens.DimGray, plot.X, plot.Y, plot.Width, plot.Height);
             g.DrawLine(Pens.Gray, plot.Left, Y(0), plot.Right, Y(0));
-            foreach (double y in new[] { yMin, yMax }) g.DrawString(y.ToString("G4"), Font, Brushes.Black, plot.Left - 40, Y(y) - Font.Height / 2);
+            foreach (double y in new[] { yMin, yMax }) {
+                string label = y.ToString("G4");
+                g.DrawString(label, Font, Brushes.Black, plot.Left - 2 - g.MeasureString(label, Font).Width, Y(y) - Font.Height / 2);
+            }
             if (!categories) {
-                foreach (double x in new[] { xMin, xMax }) g.DrawString(x.ToString("G4"), Font, Brushes.Black, X(x) - 10, plot.Bottom + 2);
+                string last = xMax.ToString("G4");
+                g.DrawString(xMin.ToString("G4"), Font, Brushes.Black, plot.Left, plot.Bottom + 2);
+                g.DrawString(last, Font, Brushes.Black, plot.Right - g.MeasureString(last, Font).Width, plot.Bottom + 2);
             }
             foreach (DataPoint pt in points.Where(pt => pt.AxisLabel != "").GroupBy(pt => pt.XValue).Select(group => group.First())) {
                 g.DrawString(pt.AxisLabel, Font, Brushes.Black, X(pt.XValue) - g.MeasureString(pt.AxisLabel, Font).Width / 2, plot.Bottom + 2);
