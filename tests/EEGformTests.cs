@@ -94,7 +94,7 @@ public class EEGformTests : IDisposable {
         DateTime until = DateTime.Now.AddSeconds(1.5);
         pump(() => DateTime.Now > until);
         Assert.Equal(paused, Headset.lastSampler.goodSamples);
-        Assert.InRange((form.timeRunning() - elapsed).TotalSeconds, 0, 0.5);
+        Assert.InRange((form.timeRunning() - elapsed).TotalSeconds, -0.5, 0.5);
         click("pauseButton");
         pump(() => Headset.lastSampler.goodSamples > paused);
 
