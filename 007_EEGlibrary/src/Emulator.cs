@@ -39,14 +39,13 @@ namespace EEGlibrary
         public event EventHandler onDeviceDisconnected;
         public DeviceEmulator deviceEmul;
         DeviceType deviceType;
-        Headset headset;
         string replayFile;
         int replaySpeed;
 
+        /// <param name="headset">the headset whose source this is</param>
         public ConnectorEmulator(DeviceType deviceType, Headset headset, string replayFile, int replaySpeed)
         {
             this.deviceType = deviceType;
-            this.headset = headset;
             this.replayFile = replayFile;
             this.replaySpeed = replaySpeed;
         }
