@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -124,6 +125,25 @@ public class EEGformTests : IDisposable {
         Image shown = get<PictureBox>(form, "gamePictureBox").Image;
         Assert.NotSame(picked.target, shown);
         Assert.Equal(picked.target.Size, shown.Size);
+    }
+
+    // Job 9: with Blink hidden, the performance variable Derived stays selected in the shorter
+    // variable list of the graph tab.
+    [Fact]
+    public void graphListSelectsTheRightRowWhenBlinkIsHidden() {
+        open();
+        form.formulaBox.Text = "Alpha1 / Theta";
+        get<ListBox>(form, "selectPerfBox").SelectedItem = "Derived";
+        click("connectButton");
+        get<Headset>(form, "headset").blinkDetectionEnabled = false;
+        var tabs = get<TabControl>(form, "mainTabControl");
+        tabs.SelectedTab = get<TabPage>(form, "parmPage");
+        tabs.SelectedTab = get<TabPage>(form, "graphPage");
+        Application.DoEvents();
+        ListBox graphs = get<ListBox>(form, "selectGraphBox");
+        Assert.Equal(Sample.variables.Count - 1, graphs.Items.Count);
+        Assert.Equal(new object[] { "Derived" }, graphs.SelectedItems.Cast<object>());
+        click("connectButton");
     }
 
     // Job 17: an unhandled error is written to the error log beside the program.

@@ -63,6 +63,7 @@ namespace EEG
                             0, 0, target.Width, target.Height, GraphicsUnit.Pixel,ai);
                 
             }
+            ai.Dispose();
             return blended;
         }
 

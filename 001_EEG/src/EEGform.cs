@@ -34,7 +34,7 @@ namespace EEG {
       public int selectedPerfCurve = -1;
       public string audioFileName = "";
       public Defaults defaults = new Defaults();
-      private List<int> selectedGraphs = new List<int>(11);
+      private List<int> selectedGraphs = new List<int>(11); // Sample.variables indices
 
       TimeSpan totPauseTime; 
       DateTime startPauseTime;
@@ -516,8 +516,10 @@ namespace EEG {
                mainTabControl.Invoke(new Action(() => {
                   headsetEventHandler(e);
                }));
-            } catch {
-               ; // this can occur when object is shutting down; cannot close forms within a close event. 
+            } catch (Exception ex) {
+               // this can occur when object is shutting down; cannot close forms within a close event.
+               if (!formClosing)
+                  ErrorLogger.log("headset event--" + ex.Message);
             }
          } else {
             headsetEventHandler(e);
@@ -839,7 +841,7 @@ namespace EEG {
          }
          if (url != null) {
             try {
-               Process.Start(url);
+               Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             } catch (Exception ex) {
                System.Windows.Forms.MessageBox.Show("err03 resource error: " + ex.Message);
             }
@@ -862,7 +864,7 @@ namespace EEG {
          if (!settingGraphSelections) {
             selectedGraphs.Clear();
             foreach (int i in selectGraphBox.SelectedIndices) {
-               selectedGraphs.Add(i);
+               selectedGraphs.Add(Sample.variables.IndexOf((string)selectGraphBox.Items[i]));
             }
          }
          showGraph();
@@ -907,11 +909,11 @@ namespace EEG {
          for (int i = 0; i < Sample.variables.Count; i++) {
             string v = Sample.variables[i];
             if (!skip.Contains(v)) {
-               selectGraphBox.Items.Add(v);
+               int row = selectGraphBox.Items.Add(v);
                if (selectPerfBox.SelectedItems.Contains(v)) {
-                  selectGraphBox.SelectedIndices.Add(i);
+                  selectGraphBox.SelectedIndices.Add(row);
                } else if (selectedGraphs.Contains(i)) {
-                  selectGraphBox.SelectedIndices.Add(i);
+                  selectGraphBox.SelectedIndices.Add(row);
                }
             }
          }

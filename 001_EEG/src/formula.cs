@@ -57,8 +57,8 @@ namespace EEG
         }
 
         /// <summary>
-        /// Rewrites the whole file from the in-memory list; write errors are swallowed, so the list
-        /// and file can differ.
+        /// Rewrites the whole file from the in-memory list; a write error leaves errMsg set, and the
+        /// list and file can then differ.
         /// </summary>
         void writeFormulae() {
             try {
@@ -66,7 +66,7 @@ namespace EEG
                 foreach (string formula in formulae) { sr.WriteLine(formula); }
                 sr.Dispose();
             }
-            catch (Exception) { }
+            catch (Exception e) { errMsg = "IO err: " + e.Message; }
         }
 
     }
