@@ -199,6 +199,14 @@ public class AnnealTests {
             }
             Assert.Equal(min, g.bestNode.score);
         }
+        // a move that leaves the route as it was, then rejected: undo keeps every stop
+        var two = Line(0, 1);
+        TSPnode a = new TSPnode { route = two }, b = new TSPnode();
+        a.two = b.two = new List<TSPnode> { a, b };
+        var moved = a.nextNode(new TSP(two, null, null, CancellationToken.None));
+        moved.undo();
+        Assert.Equal(2, moved.route.Count);
+        Assert.Equal(2, a.route.Count);
     }
 }
 
@@ -214,6 +222,8 @@ public class CombinatoricsTests {
         Assert.Equal(all, c.combinations().Select(S));
         Assert.Equal("ab", S(new Combine<char>("ab".ToList(), 2).combinations().Single()));
         Assert.Throws<ApplicationException>(() => new Combine<char>("ab".ToList(), 3));
+        var fresh = new Combine<char>("abcd".ToList(), 2); // next() without reset
+        Assert.Equal(new[] { "ab", "ac" }, new[] { S(fresh.next()), S(fresh.next()) });
 
         var kept = new List<string>();
         foreach (var comb in c.combinations().Take(20)) {
@@ -230,6 +240,8 @@ public class CombinatoricsTests {
         var all = p.permutations().Select(S).ToList();
         Assert.Equal(24, all.Distinct().Count());
         Assert.Equal(all.OrderBy(s => s, StringComparer.Ordinal), all);
+        var fresh = new Permute<char>("abc".ToList()); // next() without restart
+        Assert.Equal(new[] { "abc", "acb" }, new[] { S(fresh.next()), S(fresh.next()) });
 
         var kept = new List<string>();
         foreach (var perm in p.permutations()) {

@@ -25,11 +25,11 @@ namespace Search {
         //-------------------------------------------------
         public IEnumerable<List<T>> cartesian() {
             reset();
+            // Any empty list makes totalElements zero: there is nothing to yield.
+            if (totalElements == 0) yield break;
             // Odometer walk: the last list changes fastest. Example: sizes 2 and 3 give
             // (0,0),(0,1),(0,2),(1,0)... six lists in all.
             for (; ; ) {
-                // The first list is built before any size check, so an empty inner list throws
-                // here instead of yielding nothing.
                 yield return makeList();
 
                 int L = toCross.Count - 1;

@@ -43,6 +43,7 @@ namespace Search {
 
             // formula to compute number of combinations
             for (int i = 0; i < atATime; i++) maxReturns *= (double)(collect.Count-i)/(double)(i+1);
+            reset();
         }
 
         //-----------------------------------------------

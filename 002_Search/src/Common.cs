@@ -36,10 +36,9 @@ namespace Search {
         //----------------------------
         // box muller from wikipedia  generates normal with mean of 0 and variance of 1
         public static double normalRand(Random rand, double mean = 0, double stdDev = 1) {
-            double u1 = rand.NextDouble(); //these are uniform(0,1) random doubles
+            double u1 = 1.0 - rand.NextDouble(); //these are uniform(0,1] and [0,1) random doubles
             double u2 = rand.NextDouble();
-            // Box-Muller. If NextDouble returns 0, Log gives negative infinity and the result is
-            // infinite.
+            // Box-Muller. u1 is never 0, so Log stays finite.
             double randStdNormal = Math.Sqrt(-2.0 * Math.Log(u1)) *
                          Math.Sin(2.0 * Math.PI * u2); //random normal(0,1)
             

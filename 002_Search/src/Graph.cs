@@ -60,7 +60,7 @@ namespace Search {
         Comparison<T> sorter;
 
         /// <summary>
-        /// Set by Astar; quit() only stops a search when this is true.
+        /// Set by Astar and cleared by reset; quit() only stops a search when this is true.
         /// </summary>
         bool isAstar = false;
 
@@ -385,6 +385,7 @@ namespace Search {
             currentDepth = 1;
             lastNode = default(T);
             endOfGraph = false;
+            isAstar = false;
             theOpenNodes = new List<T>(10);
             nextGeneration = null;
             if (depthChangedRec != null) depthChangedRec = new DepthChanged<T>();

@@ -88,6 +88,7 @@ namespace Search {
             // formula to compute maximum number of combinations
             for (double i = 1; i <= col.Count; i++) maxReturns *= i;
             sub = new int[collect.Count];
+            restart();
         }
         //--------------------------
         void checkTot() {

@@ -39,23 +39,23 @@ namespace Search {
             List<IDoesDist> xRandom = new List<IDoesDist>(route.Count);
             List<IDoesDist> tmp = new List<IDoesDist>(route.Count);
 
-            // Three movable stops or fewer return the route unchanged; the move is only tried with
-            // more.
+            // Two movable stops or fewer return a copy of the route unchanged; the move is only
+            // tried with more.
             int rcount = route.Count -
                 (tsp.first == null ? 0 : 1) - (tsp.last == null ? 0 : 1);
-            if (rcount <= 2) return route;
+            if (rcount <= 2) return new List<IDoesDist>(route);
             // strip off firsts
             if (tsp.first != null) route.Remove(tsp.first);
             if (tsp.last != null) route.Remove(tsp.last);
 
             int cut1 = tsp.rand.Next(0, route.Count);
             int cut2 = tsp.rand.Next(0, route.Count);
-            // Equal cuts put the fixed ends back and return the same route list object, not a new
-            // one.
+            // Equal cuts put the fixed ends back and return a copy of the same route, so the two
+            // nodes never share one list.
             if (cut1 == cut2) {
                 if (tsp.first != null) route.Insert(0, tsp.first);
                 if (tsp.last != null) route.Add(tsp.last);
-                return route;
+                return new List<IDoesDist>(route);
             }
 
             if (cut1 > cut2) {
