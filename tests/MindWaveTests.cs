@@ -32,6 +32,15 @@ public class MindWaveTests {
         Assert.Equal(8, reader.meditCntr);
         Assert.Equal(8, reader.powerDataCntr);
         Assert.Equal(0, reader.poorSignalCntr + reader.rawCntr);
+
+        // after the Disconnect, a new scan on the same reader connects and reads again
+        await Task.Delay(500);
+        rows.Clear();
+        port = null;
+        scan = Task.Run(() => reader.ConnectScan("COM7"));
+        Assert.True(await Task.WhenAny(scan, Task.Delay(20000)) == scan, "the second read loop did not end");
+        Assert.Equal("COM7", port);
+        Assert.Equal(8, rows.Count);
         reader.Dispose();
     }
 }

@@ -170,6 +170,8 @@ namespace MindWaveIF
         {
             device = null;
 
+            userStop = false;                       // a new scan after a Disconnect
+
             SerialPortInfo serialInfo = new SerialPortInfo();
 
             List<string> portList = serialInfo.portList(comPort);
@@ -193,13 +195,17 @@ namespace MindWaveIF
                     // assumes that would fail again if try again
                 }
 
+                lock (aLock)                        // a failed port before this one left it set
+                {
+                    aLock.haltConnector = false;
+                }
+
                 DeviceValidating?.Invoke(this, new InfoEventArgs("Validating: trying port " + port));
 
                 if (await connectAttempt(port, connectionID))
                 {
-                    // A previous failed port, or the end of an earlier session, leaves
-                    // haltConnector set; it must be cleared before the read loop starts or the
-                    // loop exits at once.
+                    // A stop during the attempt leaves haltConnector set; it must be cleared
+                    // before the read loop starts or the loop exits at once.
                     lock (aLock)                    // reset connector
                     {
                         aLock.haltConnector = false;
@@ -255,7 +261,8 @@ namespace MindWaveIF
         }
 
         /// <summary>
-        /// Sets userStop first so a scan in progress stops at the next port or delay check.
+        /// Sets userStop first so a scan in progress stops at the next port or delay check; the
+        /// next ConnectScan clears it.
         /// </summary>
         public async void Disconnect()
         {
