@@ -318,6 +318,7 @@ namespace EEGlibrary
             if (deviceType == DeviceType.HEADSET)
             {
                 waitingToConnect = true;
+                failedWhileConnecting = false;  // only this scan's failure is reported
                 var t = System.Threading.Tasks.Task.Run(() => {
                     connector.ConnectScan(tryPort);
                 });
