@@ -244,7 +244,7 @@ namespace RDparser {
                 // earlier result can be returned alongside the error.
                 if (parser.error != null) {
                     error = parser.error;
-                    return untypedResult;
+                    return bestResult;
                 }
 
                 untypedResult = newResult();
