@@ -6,7 +6,8 @@ using System.IO;
 using System.Linq;
 
 namespace System.Management {
-    public class ManagementObjectCollection : List<ManagementObject> {
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable {
+        public void Dispose() { }
     }
 
     public class ManagementObject {
@@ -22,7 +23,7 @@ namespace System.Management {
         }
     }
 
-    public class ManagementObjectSearcher {
+    public class ManagementObjectSearcher : IDisposable {
         string className;
 
         /// <summary>
@@ -39,6 +40,8 @@ namespace System.Management {
             }
             return found;
         }
+
+        public void Dispose() { }
 
         static string osName() {
             const string release = "/etc/os-release";

@@ -48,7 +48,10 @@ namespace SystemInfo {
             return RuntimeEnvironment.GetSystemVersion().ToString();
         }
         public static string osVersion() {
-            var name = (from x in new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem").Get().OfType<ManagementObject>()
+            object name;
+            using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem"))
+            using (var found = searcher.Get())
+                name = (from x in found.OfType<ManagementObject>()
                         select x.GetPropertyValue("Caption")).FirstOrDefault();
             // No Win32_OperatingSystem instance or a null Caption both give "Unknown".
             if (name == null) return "Unknown";
