@@ -53,7 +53,7 @@ public class EEGformTests : IDisposable {
         Application.DoEvents();
     }
 
-    // Jobs 1 and 16: the window starts on parms with the defaults, and a closed window's settings
+    // The window starts on parms with the defaults, and a closed window's settings
     // and music parms are there at the next start; help names the system; saved formulas listed.
     [Fact]
     public void startShowsSettingsOfTheLastCloseAndTheSystem() {
@@ -76,7 +76,7 @@ public class EEGformTests : IDisposable {
         Assert.True(((CheckBox)get<Control>(form, "chorusCntl").Controls["Theta"]).Checked);
     }
 
-    // Jobs 15, 10 and 12: an emulation session with mind music, paused and resumed, then the
+    // An emulation session with mind music, paused and resumed, then the
     // report of its statistics.
     [Fact]
     public void sessionPausesPlaysMusicAndReports() {
@@ -110,7 +110,7 @@ public class EEGformTests : IDisposable {
         Assert.Equal(Headset.lastSampler.goodSamples.ToString(), rept.Items[0].SubItems[1].Text);
     }
 
-    // Job 11: with a formula and a picked image, the picture fades with the formula's value.
+    // With a formula and a picked image, the picture fades with the formula's value.
     [Fact]
     public void pictureGameFadesTheImageWithTheFormula() {
         open();
@@ -127,7 +127,7 @@ public class EEGformTests : IDisposable {
         Assert.Equal(picked.target.Size, shown.Size);
     }
 
-    // Job 9: with Blink hidden, the performance variable Derived stays selected in the shorter
+    // With Blink hidden, the performance variable Derived stays selected in the shorter
     // variable list of the graph tab.
     [Fact]
     public void graphListSelectsTheRightRowWhenBlinkIsHidden() {
@@ -146,7 +146,7 @@ public class EEGformTests : IDisposable {
         click("connectButton");
     }
 
-    // Job 17: an unhandled error is written to the error log beside the program.
+    // An unhandled error is written to the error log beside the program.
     [Fact]
     public void errorLogHoldsTheUnhandledError() {
         ErrorLogger.logFileName = "test.elog.txt";

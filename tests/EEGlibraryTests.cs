@@ -47,7 +47,7 @@ public class EEGlibraryTests : IDisposable {
         return new Sample(values, sampler);
     }
 
-    // Job 2: an emulation session delivers samples that the sampler counts.
+    // An emulation session delivers samples that the sampler counts.
     [Fact]
     public void emulationDeliversCountedSamples() {
         using (Headset headset = start(DeviceType.Emulation)) {
@@ -63,7 +63,7 @@ public class EEGlibraryTests : IDisposable {
         }
     }
 
-    // Job 3: a headset session through the stand-in driver.
+    // A headset session through the stand-in driver.
     [Fact]
     public void headsetConnectsThroughDriverAndDeliversSamples() {
         using (Headset headset = start(DeviceType.Headset)) {
@@ -76,7 +76,7 @@ public class EEGlibraryTests : IDisposable {
         }
     }
 
-    // Job 4: rows written to the named pipe by a CSV log arrive as samples; closing ends it.
+    // Rows written to the named pipe by a CSV log arrive as samples; closing ends it.
     [Fact]
     public void pipeReadsLoggedRowsUntilWriterCloses() {
         using (Headset headset = start(DeviceType.Network)) {
@@ -91,7 +91,7 @@ public class EEGlibraryTests : IDisposable {
         }
     }
 
-    // Job 5: a CSV log replays with its baseline marks and ends normally.
+    // A CSV log replays with its baseline marks and ends normally.
     [Fact]
     public void replayFollowsBaselineMarksAndEnds() {
         string file;
@@ -114,7 +114,7 @@ public class EEGlibraryTests : IDisposable {
         }
     }
 
-    // Job 6: each logger's file after two samples; the R log holds the events.
+    // Each logger's file after two samples; the R log holds the events.
     [Fact]
     public void loggersWriteEachSample() {
         string name = Path.Combine(folder, "log");
@@ -142,7 +142,7 @@ public class EEGlibraryTests : IDisposable {
         Assert.EndsWith(",1.5,,1.5,1.5,1.5,1.5,1.5,1.5,1.5,1.5,1.5,1.5,X*", csv[1]);
     }
 
-    // Jobs 7 and 22: a formula parses and evaluates per sample; a bad one gives its position.
+    // A formula parses and evaluates per sample; a bad one gives its position.
     [Fact]
     public void formulaParsesEvaluatesAndReportsErrors() {
         Evaluator evaluator = new Evaluator();
@@ -181,7 +181,7 @@ public class EEGlibraryTests : IDisposable {
         Assert.Equal(16, evaluator.evaluate(values));
     }
 
-    // Job 8: grading counts, best interval, volume and its reversal, use default.
+    // Grading counts, best interval, volume and its reversal, use default.
     [Fact]
     public void graderCountsPassesIntervalsAndVolume() {
         Sampler sampler = new Sampler(new Headset(DeviceType.Emulation, null, 0, new Evaluator(), 0), new Evaluator(), 0);

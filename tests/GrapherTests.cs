@@ -7,7 +7,7 @@ using EEG;
 using EEGlibrary;
 using Xunit;
 
-// Job 9: each graph as the form asks Grapher for it, on a sampler that has seen samples.
+// Each graph as the form asks Grapher for it, on a sampler that has seen samples.
 public class GrapherTests {
     static Sample sample(Sampler sampler, double attention, double theta) {
         return new Sample(new List<KeyValuePair<string, double>> {

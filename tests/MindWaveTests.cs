@@ -5,7 +5,7 @@ using MindWaveIF;
 using Xunit;
 
 public class MindWaveTests {
-    // Job 13, test headset: as startTestButton_Click runs it, through the stand-in driver.
+    // Test headset, as startTestButton_Click runs it, through the stand-in driver.
     [Fact]
     public async Task testHeadsetConnectsOnPreferredPortAndCountsPackets() {
         MWreader reader = new MWreader();
