@@ -1,7 +1,7 @@
 namespace MindWaveIF
 {
     /// <summary>
-    /// Key names for sample dictionaries; these must match the values in Connector.signalNames.
+    /// Key names for sample dictionaries; these must match the values in MWreader.signalNames.
     /// BlinkStrength has no entry there, so it is never filled.
     /// </summary>
     public static class StringConstants
