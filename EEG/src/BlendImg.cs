@@ -46,7 +46,7 @@ namespace EEG
                     new float[]{0, 0, 1, 0, 0}, 
                     new float[]{0, 0, 0, 1, 0}, 
                     new float[]{0, 0, 0, 0, 1} 
-                }); ;
+                });
             cm.Matrix33 = (float)(1 - percent);     // alpha value of 1-percent blending original image
             ImageAttributes ai = new ImageAttributes();     
             ai.SetColorMatrix(cm);      // sets transparency

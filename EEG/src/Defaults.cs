@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EEGlibrary;
 using XMLconfigLib;
 using System.Windows.Forms;
 
@@ -16,11 +17,11 @@ namespace EEG
         // one for each object of controls
         public Dictionary<string, string> defaults = new Dictionary<string, string>
         {
-            { "minTextBox", ((double)2).ToString() },
-            { "highTextBox", ((double)3).ToString() },
-            { "intMinTextBox", ((double)(2.5)).ToString() },
-            { "perfDefaultBox", (false).ToString() },
-            { "selectPerfBox", ((int)(-1)).ToString() },
+            { "minTextBox", Grader.defaultMin.ToString() },
+            { "highTextBox", Grader.defaultHigh.ToString() },
+            { "intMinTextBox", Grader.defaultIntMin.ToString() },
+            { "perfDefaultBox", false.ToString() },
+            { "selectPerfBox", (-1).ToString() },
             { "audioTone", false.ToString()},
             { "audioPink", false.ToString()},
             { "audioFile", false.ToString()},
@@ -30,16 +31,16 @@ namespace EEG
             { "emulationOn", "true"},
             { "headsetOn" , "false"},
             { "replayLogOn" , "false"},
-            { "replaySpeed" , ((int)1).ToString()},
+            { "replaySpeed" , 1.ToString()},
             { "pipeOn", "false"},
             { "csvLog" , "false"},
             { "Rlog","false"},
             { "ARFFlog","false"},
             { "formulaBox" , ""},
-            { "baselineLengthBox",((int)(3)).ToString()},
-            { "sessionLengthBox",((int)(35)).ToString()},
-            { "historyButton" , (true).ToString()},
-            { "secsCntr",((int)(5)).ToString()},
+            { "baselineLengthBox",3.ToString()},
+            { "sessionLengthBox",35.ToString()},
+            { "historyButton" , true.ToString()},
+            { "secsCntr",5.ToString()},
             { "lastSampleButton" , "false"},
             { "performanceButton" , "false"},
             { "baselineAvg" , "false"},

@@ -125,7 +125,6 @@ namespace EEG {
                mainTabControl.SelectedTab = parmPage;
                return;
             }
-            ;
             formula.addFormula(formulaBox.Text);
             formulaRefresh();
          }
@@ -304,7 +303,6 @@ namespace EEG {
             if (grader != null) {
                grader.Dispose();
             }
-            ;
             grader = new Grader(selectPerfBox.SelectedIndex, min, high, intMin, perfDefaultBox.Checked, reverseVolCheckBox.Checked, audioOff.Checked, Headset.lastSampler);
             Headset.lastSampler.grader = grader;
             if (audioFile.Checked) {
@@ -933,13 +931,13 @@ namespace EEG {
          double passed = 0;
          if (Headset.lastSampler.baseSamples > 0) {
             // For example, 30 passed and 10 failed give 75 percent.
-            passed = (double)grader.basePassed / (double)(grader.baseFailed + grader.basePassed) * 100d;
+            passed = (double)grader.basePassed / (grader.baseFailed + grader.basePassed) * 100d;
             setScoreBox(Headset.lastSampler.baselineData[perfIndx], baseScoreBox, passed, 0);  // baseline has no intervals
             baseScoreBox.Visible = true;
             baseScoreLabel.Visible = true;
          }
          if (Headset.lastSampler.perfSamples > 0) {
-            passed = (double)grader.perfPassed / (double)(grader.perfFailed + grader.perfPassed) * 100d;
+            passed = (double)grader.perfPassed / (grader.perfFailed + grader.perfPassed) * 100d;
             setScoreBox(Headset.lastSampler.performanceData[perfIndx], perfScoreBox, passed, grader.bestIntervalEndTime, grader.bestInterval);
             perfScoreBox.Visible = true;
             perfScoreLabel.Visible = true;
@@ -1076,8 +1074,7 @@ namespace EEG {
                   } else if (performanceButton.Checked && grader != null
                              && grader.perfIndx == selectPerfBox.SelectedIndex) {
                      setScoreBox();
-                     string text = "";
-                     text = Sample.variables[selectPerfBox.SelectedIndex];
+                     string text = Sample.variables[selectPerfBox.SelectedIndex];
                      if (selectPerfBox.SelectedIndex == Sample.derivedIndx) {
                         text += "\n" + formulaBox.Text;
                         // Everything from the first '#' on is dropped. The text starts with the
@@ -1102,8 +1099,6 @@ namespace EEG {
             selectPerfBox.Items.Add(Sample.variables[i]);
             selectGraphBox.Items.Add(Sample.variables[i]);
          }
-         SetStyle(ControlStyles.UserPaint, true);
-         SetStyle(ControlStyles.AllPaintingInWmPaint, true);
          SetStyle(ControlStyles.UserPaint, true);
          SetStyle(ControlStyles.AllPaintingInWmPaint, true);
          SetStyle(ControlStyles.OptimizedDoubleBuffer, true);

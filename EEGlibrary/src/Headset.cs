@@ -118,7 +118,6 @@ namespace EEGlibrary
         /// <param name="e"></param>
         private void dataReceived(object sender, System.EventArgs e) {
             DataEventArgs de = (DataEventArgs)e;
-            DataRow[] data = de.DataRowArray;  // packet from MWread
             // A new parser per packet means no parse state carries over between packets.
             TGParser tgParser = new TGParser();
             tgParser.Read(de.DataRowArray);  // fill packet

@@ -727,7 +727,7 @@ namespace RDparser {
             input = lexer.scanner();
             if (input == null) {
                 error = lexer.theError;
-                yield return (ParseTree)null;
+                yield return null;
             } else {
                 DFSNode.parser = this;
                 ParseTree tree = new ParseTree(startSymbol);    // initialize stuff
@@ -785,7 +785,7 @@ namespace RDparser {
                              lexer.theLines[nextIn.lineNumber], pos, bestParse);
                     else
                         error = new RDError(-1, "failed to parse", 0);
-                    yield return (ParseTree)null;
+                    yield return null;
                 }
             }
         }

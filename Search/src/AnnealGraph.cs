@@ -118,15 +118,15 @@ namespace Search {
                 currentIter++;
 
                 // Difference against the last accepted score, not against the best score.
-                double conversion = tmpNode.score - prevScore;
+                double delta = tmpNode.score - prevScore;
 
                 //convert negative values to positive
-                if (type == ANNEAL_TYPE.MAX) conversion = -conversion;
+                if (type == ANNEAL_TYPE.MAX) delta = -delta;
 
                 bool acceptNewState = false;
                 // A temperature at or below zero accepts everything, which also keeps the division
                 // below away from zero.
-                if (conversion < 0 || currentTemp <= 0) {   //strong accept
+                if (delta < 0 || currentTemp <= 0) {   //strong accept
                     acceptNewState = true;
                     totalStrongAccept++;
                     itersWOimprovement = 0; //init weak accept counter
@@ -135,10 +135,7 @@ namespace Search {
                     // Metropolis rule: accept a worse move with probability exp(-delta/T).
                     // Example: delta 2, T 10 gives exp(-0.2), about 0.82; at T 1 it is exp(-2),
                     // about 0.14.
-                    double tmp = -conversion/currentTemp;
-                    double randNum = rand.NextDouble();
-                    double expRes = Math.Exp(tmp);
-                    acceptNewState = randNum < expRes;
+                    acceptNewState = rand.NextDouble() < Math.Exp(-delta/currentTemp);
                     if (acceptNewState) totalWeakAccept++;
                 }
 
@@ -182,9 +179,7 @@ namespace Search {
         public static double startTemp(double percnt, double score, double prob) {
             // Solves prob = exp(-percnt*score/T) for T. Example: percnt 0.1, score 100, prob 0.2
             // gives |10 / ln 0.2|, about 6.2. prob of 1 divides by zero.
-            double tmp = percnt * score /(Math.Log(prob));
-
-            return Math.Abs(tmp);
+            return Math.Abs(percnt * score /(Math.Log(prob)));
         }
     }
 }   // Search

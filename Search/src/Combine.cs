@@ -42,7 +42,7 @@ namespace Search {
             if (atATime > collectionP.Count) throw new ApplicationException("atATimes > collection size");
 
             // formula to compute number of combinations
-            for (int i = 0; i < atATime; i++) maxReturns *= (double)(collect.Count-i)/(double)(i+1);
+            for (int i = 0; i < atATime; i++) maxReturns *= (double)(collect.Count-i)/(i+1);
             reset();
         }
 

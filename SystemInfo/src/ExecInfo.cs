@@ -22,7 +22,6 @@ namespace SystemInfo {
         static ExecInfo() {
             moduleName =   System.IO.Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
             execFolder = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
-            var ass = typeof(ExecInfo).Assembly;
             // BaseDirectory ends with a separator, so plain concatenation yields a valid path.
             string buildDateFile = AppDomain.CurrentDomain.BaseDirectory+ "BuildDate.txt";
             try {
@@ -40,12 +39,7 @@ namespace SystemInfo {
 
 
         public static string frameworkVersion() {
-            string vsstr=System.Reflection.Assembly.GetExecutingAssembly()
-            .GetReferencedAssemblies()
-            .Where(x => x.Name == "System.Core")
-            .First().Version.ToString();
-            string vss = System.Environment.Version.ToString();
-            return RuntimeEnvironment.GetSystemVersion().ToString();
+            return RuntimeEnvironment.GetSystemVersion();
         }
         public static string osVersion() {
             object name;

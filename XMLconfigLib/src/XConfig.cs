@@ -106,7 +106,7 @@ namespace XMLconfigLib {
                 select el;
         foreach (XElement keyEl in q) {
           var key = keyEl.Name.ToString();
-          var val = keyEl.Value.ToString();
+          var val = keyEl.Value;
           if (keywordConfig.ContainsKey(key)) {
             keywordConfig[key] = val;
           } else {
